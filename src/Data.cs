@@ -125,13 +125,12 @@ public class Data : MonoBehaviour
 
 	public void ParseMarketJson ()
 	{
-
+		marketData = JsonUtility.FromJson<MarketRootObject> ( marketJson.text );
 	}
 
 	public void ParseVenueJson ()
 	{
-
-		
+		venueData = JsonUtility.FromJson<RootObject> ( json.text );
 	}
 
 	public void DoPopulateVenueData ()
@@ -225,6 +224,7 @@ public class Data : MonoBehaviour
 
 	public void ParseBeerJson ()
 	{
+		beerData = JsonUtility.FromJson<RootBeerObject> ( beerJson.text );
 	}
 
 	public void DoPopulateBeerData ()
@@ -339,6 +339,7 @@ public class Data : MonoBehaviour
 
 	public void ParseOutletJson ()
 	{
+		outletData = JsonUtility.FromJson<RootOutletObject> ( outletJson.text );
 	}
 
 	public void DoPopulateOutletData ()
@@ -499,6 +500,7 @@ public class Data : MonoBehaviour
 
 	public void ParseBrewJson ()
 	{
+		brewInfo = JsonUtility.FromJson<RootBrewObject> ( brewJson.text );
 	}
 
 	public void PopulateBrewInfo ()
@@ -518,8 +520,7 @@ public class Data : MonoBehaviour
 	#endregion
 }
 
-[Serializable]
-public class BrewInfo
+public partial class BrewInfo
 {
 	public string name;
 	public string info;

@@ -5,12 +5,11 @@ using System.Linq;
 using ListView.Beers;
 using ListView.Breweries;
 using ListView.Vendors;
-using SimpleJSON;
 using UnityEngine;
 using UnityEngine.UI;
 
 [Serializable]
-public class BrewInfo {
+public partial class BrewInfo {
     public Text brewName;
     public Text brewDescription;
 }
@@ -316,14 +315,14 @@ public class DataBase : MonoBehaviour {
 		else {
 			beerRatings = PlayerPrefsX.GetIntArray("beerRatings");
 
-			for(int i = 0; i < beers.Count; i++) {
+			for(int i = 0; i < beerRatings.Length; i++) {
 				BeerList.instance.SetRating(beerRatings[i], i);
 			}
 		}
 	}
 
     public void SortBeers() {
-        beers.OrderBy(go => go.name).ToList();
+        beers = beers.OrderBy(go => go.name).ToList();
     }
 
     private void SanitiseGPS() {
