@@ -104,7 +104,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Transform GetChild(int index) => children[index];
 		public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
 
 		public void SetAsFirstSibling()
