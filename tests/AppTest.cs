@@ -53,7 +53,5 @@ public abstract class AppTest : IDisposable
 		}
 	}
 
-	protected static string Sheet(string name) => Path.Combine(AppContext.BaseDirectory, "sheets", name + ".json");
-
 	public void Dispose() => Console.SetOut(console);
 }

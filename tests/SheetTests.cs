@@ -11,7 +11,7 @@ public class SheetTests : AppTest
 	Data LoadSheets()
 	{
 		foreach (var (field, sheet) in new[] { ("marketJson", "markets"), ("json", "venues"), ("beerJson", "beers"), ("outletJson", "outlets"), ("brewJson", "breweries") })
-			host.Do($"load Data.{field} {Sheet(sheet)}");
+			host.Do($"load Data.{field} {Path.Combine(AppContext.BaseDirectory, "sheets", sheet + ".json")}");
 		foreach (var parse in new[] { "ParseMarketJson", "ParseVenueJson", "ParseBeerJson", "ParseOutletJson", "ParseBrewJson" })
 			host.Do("tap Data." + parse);
 		return host.Get<Data>();

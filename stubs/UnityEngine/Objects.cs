@@ -14,9 +14,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			if (obj == null) return;
-			obj.destroyed = true;
-			if (obj is GameObject go) PlayerLoop.objects.Remove(go);
+			if (obj != null) obj.destroyed = true;
 		}
 
 		public static implicit operator bool(Object obj) => obj != null && !obj.destroyed;
@@ -213,7 +211,7 @@ namespace UnityEngine
 			Input.down.Clear();
 		}
 
-		static bool Running(MonoBehaviour behaviour) => behaviour && behaviour.gameObject && behaviour.gameObject.activeInHierarchy;
+		static bool Running(MonoBehaviour behaviour) => behaviour.gameObject.activeInHierarchy;
 
 		internal static void Awake(Component component)
 		{

@@ -32,11 +32,9 @@ public static class Backend
 		var users = Path.Combine(data, "users.private.json");
 		var gate = new object();
 
-		bool Signed(IFormCollection form, string key) => form["hash"] == Convert.ToHexStringLower(MD5.HashData(Encoding.ASCII.GetBytes(form[key] + salt)));
-
 		IResult Change(IFormCollection form, string key, Func<User, string> change)
 		{
-			if (!Signed(form, key)) return Results.Text("Wrong hash", statusCode: 403);
+			if (form["hash"] != Convert.ToHexStringLower(MD5.HashData(Encoding.ASCII.GetBytes(form[key] + salt)))) return Results.Text("Wrong hash", statusCode: 403);
 			lock (gate)
 			{
 				var list = JsonSerializer.Deserialize<List<User>>(File.ReadAllText(users));
