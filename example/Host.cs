@@ -109,7 +109,7 @@ public class Host
 		var words = line.Trim().Split(' ', 3);
 		if (words[0] == "wait")
 		{
-			var until = DateTime.Now.AddSeconds(double.Parse(words[1]));
+			var until = DateTime.Now.AddSeconds(double.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
 			while (DateTime.Now < until) { PlayerLoop.Frame(); Thread.Sleep(10); }
 			return;
 		}

@@ -5,6 +5,7 @@ using ListView;
 using System.Linq;
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 
 /// <summary>
 /// ExecuteInEditMode makes Awake run in the editor too, so market rows are merged into the database
@@ -85,10 +86,10 @@ public class Data : MonoBehaviour
 				// Blank coordinates leave lat/lon at their default; any other non-numeric text
 				// makes float.Parse throw and stops the rest of the import.
 				if ( item.lat != string.Empty ) {
-					v.lat = float.Parse (item.lat);
+					v.lat = float.Parse (item.lat, CultureInfo.InvariantCulture);
 				}
 				if ( item.lon != string.Empty ) {
-					v.lon = float.Parse (item.lon);
+					v.lon = float.Parse (item.lon, CultureInfo.InvariantCulture);
 				}
 				database.markets.Add (v);
 			}
@@ -167,10 +168,10 @@ public class Data : MonoBehaviour
 				v.phone = item.phone;
 				print ( "parsin " + item.venue );
 				if ( item.lat != string.Empty ) {
-					v.lat = float.Parse ( item.lat );
+					v.lat = float.Parse ( item.lat, CultureInfo.InvariantCulture );
 				}
 				if ( item.lon != string.Empty ) {
-					v.lon = float.Parse ( item.lon );
+					v.lon = float.Parse ( item.lon, CultureInfo.InvariantCulture );
 				}
 				database.venues.Add ( v );
 			}
@@ -189,10 +190,11 @@ public class Data : MonoBehaviour
 				// is treated as a folder.
 				if ( !Resources.Load ( item.venue ) ) {
 					print ( "getting " + item.venue );
-					byte[] bytes = picture.texture.EncodeToPNG ();
+					Texture2D texture = picture.texture;
+					byte[] bytes = texture.EncodeToPNG ();
 					// The texture is destroyed once encoded so repeated downloads do not pile up
 					// textures in memory.
-					Destroy (picture.texture);
+					Destroy (texture);
 					File.WriteAllBytes ( Application.dataPath + "/Resources/" + item.venue + ".png", bytes );
 				} else {
 					print ( "already has " + item.venue );
@@ -273,8 +275,9 @@ public class Data : MonoBehaviour
 				WWW picture = new WWW ( item.image );
 				yield return picture;
 				if ( picture.error == null ) {
-					byte[] bytes = picture.texture.EncodeToPNG ();
-					Destroy (picture.texture);
+					Texture2D texture = picture.texture;
+					byte[] bytes = texture.EncodeToPNG ();
+					Destroy (texture);
 					// The file is named after the beer name, the same key Resources.Load uses; a
 					// name with characters invalid in file names makes the write throw.
 					File.WriteAllBytes ( Application.dataPath + "/![GROWLER BEER APP]/[ART]/[BEER PHOTOS]/Resources/" + item.name + ".png", bytes );
@@ -307,8 +310,9 @@ public class Data : MonoBehaviour
 				yield return picture;
 
 				if ( picture.error == null ) {
-					byte[] bytes = picture.texture.EncodeToPNG ();
-					Destroy (picture.texture);
+					Texture2D texture = picture.texture;
+					byte[] bytes = texture.EncodeToPNG ();
+					Destroy (texture);
 					File.WriteAllBytes ( Application.dataPath + "/![GROWLER BEER APP]/[ART]/[BEER PHOTOS]/Resources/" + item.name + ".png", bytes );
 					print ( "SAVING " + item.name );
 				}
@@ -371,10 +375,10 @@ public class Data : MonoBehaviour
 				v.venue = item.name;
 				v.bio = string.Empty;
 				if ( item.lat != string.Empty ) {
-					v.lat = float.Parse (item.lat);
+					v.lat = float.Parse (item.lat, CultureInfo.InvariantCulture);
 				}
 				if ( item.lon != string.Empty ) {
-					v.lon = float.Parse (item.lon);
+					v.lon = float.Parse (item.lon, CultureInfo.InvariantCulture);
 				}
 				v.location = item.location;
 				v.phone = item.phone;
@@ -392,8 +396,9 @@ public class Data : MonoBehaviour
 				WWW picture = new WWW ( item.logo );
 				yield return picture;
 				if ( picture.error == null ) {
-					byte[] bytes = picture.texture.EncodeToPNG ();
-					Destroy (picture.texture);
+					Texture2D texture = picture.texture;
+					byte[] bytes = texture.EncodeToPNG ();
+					Destroy (texture);
 					File.WriteAllBytes ( Application.dataPath + "/![GROWLER BEER APP]/[ART]/[OUTLETS]/Resources/" + item.name + ".png", bytes );
 					print ( "SAVED " + item.name );
 				} else {
@@ -449,6 +454,7 @@ public class Data : MonoBehaviour
 			if ( database.beers [ i ].name == removeThis ) {
 				print ( "Removed " + database.beers [ i ].name );
 				database.beers.RemoveAt ( i );
+				i--;
 			} else {
 				print ( "Cant Remove as dont exist" );
 			}

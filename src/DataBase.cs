@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ListView.Beers;
 using ListView.Breweries;
@@ -33,14 +34,7 @@ public class DataBase : MonoBehaviour {
     public void Awake() {
         instance = this;
 
-        SanitiseGPS();
-
 		beerRatings = new int[beers.Count];
-		foreach(var beer in beers) {
-			if(beer.brewery.Contains("Jack Black")) {
-				beer.brewery = "Jack Black";
-			}
-		}
         StartCoroutine(SyncData());
         loading.SetActive(true);
         loadingText.text = "Loading Beers.";
@@ -145,8 +139,8 @@ public class DataBase : MonoBehaviour {
             newEvent.location = market.marketAddress;
             newEvent.bio = market.marketDesc;
             
-            newEvent.lat = float.Parse(market.Lats);
-            newEvent.lon = float.Parse(market.Long);
+            newEvent.lat = float.Parse(market.Lats, CultureInfo.InvariantCulture);
+            newEvent.lon = float.Parse(market.Long, CultureInfo.InvariantCulture);
 
             markets.Add(newEvent);
         }
@@ -174,8 +168,8 @@ public class DataBase : MonoBehaviour {
                 newEvent.location = outlet.location;
                 newEvent.bio = string.Empty;
 
-                newEvent.lat = float.Parse(outlet.lat);
-                newEvent.lon = float.Parse(outlet.lon);
+                newEvent.lat = float.Parse(outlet.lat, CultureInfo.InvariantCulture);
+                newEvent.lon = float.Parse(outlet.lon, CultureInfo.InvariantCulture);
 
                 outlets.Insert(0,newEvent);
             }
@@ -192,8 +186,8 @@ public class DataBase : MonoBehaviour {
                     newEvent.location = outlet.location;
                     newEvent.bio = string.Empty;
 
-                    newEvent.lat = float.Parse(outlet.lat);
-                    newEvent.lon = float.Parse(outlet.lon);
+                    newEvent.lat = float.Parse(outlet.lat, CultureInfo.InvariantCulture);
+                    newEvent.lon = float.Parse(outlet.lon, CultureInfo.InvariantCulture);
 
                     outlets.Insert(0, newEvent);
                 }
@@ -222,8 +216,8 @@ public class DataBase : MonoBehaviour {
                 newEvent.location = venue.location;
                 newEvent.bio = venue.bio;
 
-                newEvent.lat = float.Parse(venue.lat);
-                newEvent.lon = float.Parse(venue.lon);
+                newEvent.lat = float.Parse(venue.lat, CultureInfo.InvariantCulture);
+                newEvent.lon = float.Parse(venue.lon, CultureInfo.InvariantCulture);
 
 
                 venues.Add(newEvent);
@@ -240,8 +234,8 @@ public class DataBase : MonoBehaviour {
                     newEvent.location = venue.location;
                     newEvent.bio = venue.bio;
 
-                    newEvent.lat = float.Parse(venue.lat);
-                    newEvent.lon = float.Parse(venue.lon);
+                    newEvent.lat = float.Parse(venue.lat, CultureInfo.InvariantCulture);
+                    newEvent.lon = float.Parse(venue.lon, CultureInfo.InvariantCulture);
 
 
                     venues.Add(newEvent);
@@ -273,8 +267,8 @@ public class DataBase : MonoBehaviour {
                 newEvent.location = brew.location;
                 newEvent.info = brew.bio;
 
-                newEvent.latF = float.Parse(brew.lat);
-                newEvent.lonF = float.Parse(brew.lon);
+                newEvent.latF = float.Parse(brew.lat, CultureInfo.InvariantCulture);
+                newEvent.lonF = float.Parse(brew.lon, CultureInfo.InvariantCulture);
 
                 breweries.Insert(0,newEvent);
             }
@@ -290,8 +284,8 @@ public class DataBase : MonoBehaviour {
                     newEvent.location = brew.location;
                     newEvent.info = brew.bio;
 
-                    newEvent.latF = float.Parse(brew.lat);
-                    newEvent.lonF = float.Parse(brew.lon);
+                    newEvent.latF = float.Parse(brew.lat, CultureInfo.InvariantCulture);
+                    newEvent.lonF = float.Parse(brew.lon, CultureInfo.InvariantCulture);
 
                     breweries.Insert(0, newEvent);
                 }
@@ -299,6 +293,15 @@ public class DataBase : MonoBehaviour {
         }
 
         loadingText.text = "Loading Photos";
+
+        SanitiseGPS();
+
+		Array.Resize(ref beerRatings, beers.Count);
+		foreach(var beer in beers) {
+			if(beer.brewery.Contains("Jack Black")) {
+				beer.brewery = "Jack Black";
+			}
+		}
 
         loading.SetActive(false);
     }

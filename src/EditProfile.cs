@@ -39,7 +39,7 @@ public class EditProfile : MonoBehaviour {
     }
 
     void Update() {
-        email.text = ReplaceRegex(email.text);
+        email.text = Regex.Replace(email.text, "[^a-zA-Z0-9 @._+-]", string.Empty);
         phone.text = ReplaceRegex(phone.text);
         oldPassword.text = ReplaceRegex(oldPassword.text);
         newPassword.text = ReplaceRegex(newPassword.text);
@@ -52,7 +52,9 @@ public class EditProfile : MonoBehaviour {
         mForm.AddField("name", PlayerPrefs.GetString("UserName"));
         mForm.AddField("phone", phone.text);
         mForm.AddField("email", email.text);
-        mForm.AddField("password", newPassword.text);
+        // An empty new password keeps the old one.
+        var password = newPassword.text == string.Empty ? oldPassword.text : newPassword.text;
+        mForm.AddField("password", password);
 
         var hash = Md5Sum(PlayerPrefs.GetString("UserName") + "YOUR_HASH_SALT").ToLower();
         mForm.AddField("hash", hash);
@@ -63,7 +65,7 @@ public class EditProfile : MonoBehaviour {
         if (www.error == null)
         {
             print(www.text);
-            PlayerPrefs.SetString("Password", newPassword.text);
+            PlayerPrefs.SetString("Password", password);
             PlayerPrefs.SetString("Email", email.text);
             view.View();
             gameObject.SetActive(false);
@@ -71,6 +73,7 @@ public class EditProfile : MonoBehaviour {
         else
         {
             print(www.text);
+            debugLog.text = www.error;
         }
 
     }

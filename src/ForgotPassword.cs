@@ -43,6 +43,7 @@ public class ForgotPassword : MonoBehaviour {
         }
         else {
             print("Fail - " + www.text);
+            thankUText.text = www.error;
         }
 
         thankU.SetActive(true);

@@ -57,10 +57,10 @@ public class bl_LoadingEffect : MonoBehaviour
         {
             StateText.text = t;
             Loading = loading;
+            // Cancels any Hide still waiting, so only the most recent call decides when the text clears.
+            StopAllCoroutines();
             if (hide > 0)
             {
-                // Cancels any Hide still waiting, so only the most recent delay clears the text.
-                StopAllCoroutines();
                 StartCoroutine(Hide(hide));
             }
         }

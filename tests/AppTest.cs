@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -15,6 +16,7 @@ public abstract class AppTest : IDisposable
 	protected static readonly string BackendData = Directory.CreateTempSubdirectory().FullName;
 	protected static readonly string BackendUrl = StartBackend();
 	readonly TextWriter console = Console.Out;
+	readonly CultureInfo culture = CultureInfo.CurrentCulture;
 	protected readonly StringWriter output = new StringWriter();
 	protected Host host;
 
@@ -53,5 +55,9 @@ public abstract class AppTest : IDisposable
 		}
 	}
 
-	public void Dispose() => Console.SetOut(console);
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		CultureInfo.CurrentCulture = culture;
+	}
 }

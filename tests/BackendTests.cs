@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -9,9 +10,13 @@ public class BackendTests : AppTest
 	[Fact]
 	public void SyncFillsTheListsAndCachesEachTable()
 	{
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		Start(BackendUrl);
 		var database = host.Get<DataBase>();
 		Assert.Equal(new[] { "Amber Weiss", "Jozi Pale Ale" }, database.beers.Select(b => b.name));
 		Assert.Equal("A crisp pale ale.", database.beers[1].description);
+		Assert.Equal("Jack Black", database.beers[1].brewery);
+		Assert.Equal(2, database.beerRatings.Length);
 		Assert.Equal(-26.1929f, database.markets.Single().lat);
 		Assert.Equal(new[] { "Norman Goodfellows", "Tops at Spar Rosebank" }, database.outlets.Select(o => o.venue));
 		Assert.Equal(new[] { "Bar One", "Beerhouse" }, database.venues.Select(v => v.venue));
@@ -35,6 +40,10 @@ public class BackendTests : AppTest
 		Assert.Equal(2, database.outlets.Count);
 		Assert.Equal(new[] { "Bar One", "Beerhouse" }, database.venues.Select(v => v.venue));
 		Assert.Single(database.breweries);
+
+		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
+		Start("http://127.0.0.1:" + port);
+		Assert.Empty(host.Get<DataBase>().markets);
 	}
 
 	[Fact]
@@ -59,15 +68,21 @@ public class BackendTests : AppTest
 
 		PlayerPrefs.SetString("Password", "secret1");
 		host.Do("type EditProfile.email thabo@example.org");
+		PlayerLoop.Frame();
+		edit.Submit();
+		Frames(() => !edit.gameObject.activeSelf);
+		Assert.Equal("secret1", PlayerPrefs.GetString("Password"));
+		Assert.Contains("\"email\":\"thabo@example.org\",\"phone\":\"\",\"password\":\"secret1\"", File.ReadAllText(users));
+
+		edit.gameObject.SetActive(true);
 		host.Do("type EditProfile.newPassword new pass!");
 		PlayerLoop.Frame();
-		Assert.Equal("thaboexampleorg", edit.email.text);
 		edit.Submit();
 		Frames(() => !edit.gameObject.activeSelf);
 		Assert.Equal("new pass", PlayerPrefs.GetString("Password"));
-		Assert.Equal("thaboexampleorg", host.Get<ViewProfile>().email.text);
+		Assert.Equal("thabo@example.org", host.Get<ViewProfile>().email.text);
 		Assert.Equal("thabo", host.Get<ViewProfile>().userName.text);
-		Assert.Contains("\"email\":\"thaboexampleorg\",\"phone\":\"\",\"password\":\"new pass\"", File.ReadAllText(users));
+		Assert.Contains("\"password\":\"new pass\"", File.ReadAllText(users));
 		File.WriteAllText(users, before);
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ListView.Vendors;
@@ -20,6 +21,7 @@ public class SheetTests : AppTest
 	[Fact]
 	public void ImportAddsEachMissingRowOnce()
 	{
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		var data = LoadSheets();
 		var database = host.Get<DataBase>();
 		data.Awake();

@@ -9,6 +9,6 @@ namespace JsonModels
 	[Serializable]
 	public class MarketJson
 	{
-		public List<Market> Market;
+		public List<Market> Market = new List<Market>();
 	}
 }
