@@ -61,20 +61,20 @@ public class DataBase : MonoBehaviour {
             AppLogic.instance.Save(www.text.Trim(), "beer");
 
             foreach(var beer in json.Beer) {
-                var newEvent = new BeerData();
+                var newBeer = new BeerData();
 
-                newEvent.name = beer.name;
-                newEvent.description = beer.description;
-                newEvent.brewery = beer.brewery;
-                newEvent.brewLink = beer.breweryImage;
-                newEvent.beerLink = beer.photo;
+                newBeer.name = beer.name;
+                newBeer.description = beer.description;
+                newBeer.brewery = beer.brewery;
+                newBeer.brewLink = beer.breweryImage;
+                newBeer.beerLink = beer.photo;
 
-                if(!String.IsNullOrEmpty(newEvent.name)) {
-                    newEvent.name = newEvent.name.Trim();
-                    newEvent.description = newEvent.description.Trim();
-                    newEvent.name = newEvent.name.Replace("\\n", String.Empty);
+                if(!String.IsNullOrEmpty(newBeer.name)) {
+                    newBeer.name = newBeer.name.Trim();
+                    newBeer.description = newBeer.description.Trim();
+                    newBeer.name = newBeer.name.Replace("\\n", String.Empty);
 
-                    beers.Insert(0, newEvent);
+                    beers.Insert(0, newBeer);
                 }
             }
         }
@@ -85,20 +85,20 @@ public class DataBase : MonoBehaviour {
                 var json = JsonUtility.FromJson<JsonModels.BeerJson>(beerJson);
 
                 foreach(var beer in json.Beer) {
-                    var newEvent = new BeerData();
+                    var newBeer = new BeerData();
 
-                    newEvent.name = beer.name;
-                    newEvent.description = beer.description;
-                    newEvent.brewery = beer.brewery;
-                    newEvent.brewLink = beer.breweryImage;
-                    newEvent.beerLink = beer.photo;
+                    newBeer.name = beer.name;
+                    newBeer.description = beer.description;
+                    newBeer.brewery = beer.brewery;
+                    newBeer.brewLink = beer.breweryImage;
+                    newBeer.beerLink = beer.photo;
 
-                    if(!String.IsNullOrEmpty(newEvent.name)) {
-                        newEvent.name = newEvent.name.Trim();
-                        newEvent.description = newEvent.description.Trim();
-                        newEvent.name = newEvent.name.Replace("\\n", String.Empty);
+                    if(!String.IsNullOrEmpty(newBeer.name)) {
+                        newBeer.name = newBeer.name.Trim();
+                        newBeer.description = newBeer.description.Trim();
+                        newBeer.name = newBeer.name.Replace("\\n", String.Empty);
 
-                        beers.Insert(0, newEvent);
+                        beers.Insert(0, newBeer);
                     }
                 }
 
@@ -133,16 +133,16 @@ public class DataBase : MonoBehaviour {
         }
 
         foreach(var market in marketJson.Market) {
-            var newEvent = new VendorData();
+            var newMarket = new VendorData();
 
-            newEvent.venue = market.marketName;
-            newEvent.location = market.marketAddress;
-            newEvent.bio = market.marketDesc;
+            newMarket.venue = market.marketName;
+            newMarket.location = market.marketAddress;
+            newMarket.bio = market.marketDesc;
             
-            newEvent.lat = float.Parse(market.Lats, CultureInfo.InvariantCulture);
-            newEvent.lon = float.Parse(market.Long, CultureInfo.InvariantCulture);
+            newMarket.lat = float.Parse(market.Lats, CultureInfo.InvariantCulture);
+            newMarket.lon = float.Parse(market.Long, CultureInfo.InvariantCulture);
 
-            markets.Add(newEvent);
+            markets.Add(newMarket);
         }
 
         //OUTLET
@@ -162,16 +162,16 @@ public class DataBase : MonoBehaviour {
 
 
             foreach(var outlet in json.Outlet) {
-                var newEvent = new VendorData();
+                var newOutlet = new VendorData();
 
-                newEvent.venue = outlet.name;
-                newEvent.location = outlet.location;
-                newEvent.bio = string.Empty;
+                newOutlet.venue = outlet.name;
+                newOutlet.location = outlet.location;
+                newOutlet.bio = string.Empty;
 
-                newEvent.lat = float.Parse(outlet.lat, CultureInfo.InvariantCulture);
-                newEvent.lon = float.Parse(outlet.lon, CultureInfo.InvariantCulture);
+                newOutlet.lat = float.Parse(outlet.lat, CultureInfo.InvariantCulture);
+                newOutlet.lon = float.Parse(outlet.lon, CultureInfo.InvariantCulture);
 
-                outlets.Insert(0,newEvent);
+                outlets.Insert(0,newOutlet);
             }
         }
         else {
@@ -180,16 +180,16 @@ public class DataBase : MonoBehaviour {
                 var outletJson = JsonUtility.FromJson<JsonModels.OutletJson>(AppLogic.instance.Load("outlets"));
 
                 foreach(var outlet in outletJson.Outlet) {
-                    var newEvent = new VendorData();
+                    var newOutlet = new VendorData();
 
-                    newEvent.venue = outlet.name;
-                    newEvent.location = outlet.location;
-                    newEvent.bio = string.Empty;
+                    newOutlet.venue = outlet.name;
+                    newOutlet.location = outlet.location;
+                    newOutlet.bio = string.Empty;
 
-                    newEvent.lat = float.Parse(outlet.lat, CultureInfo.InvariantCulture);
-                    newEvent.lon = float.Parse(outlet.lon, CultureInfo.InvariantCulture);
+                    newOutlet.lat = float.Parse(outlet.lat, CultureInfo.InvariantCulture);
+                    newOutlet.lon = float.Parse(outlet.lon, CultureInfo.InvariantCulture);
 
-                    outlets.Insert(0, newEvent);
+                    outlets.Insert(0, newOutlet);
                 }
             }
         }
@@ -210,17 +210,17 @@ public class DataBase : MonoBehaviour {
 
             venues.Clear();
             foreach(var venue in json.Venue) {
-                var newEvent = new VendorData();
+                var newVenue = new VendorData();
 
-                newEvent.venue = venue.name;
-                newEvent.location = venue.location;
-                newEvent.bio = venue.bio;
+                newVenue.venue = venue.name;
+                newVenue.location = venue.location;
+                newVenue.bio = venue.bio;
 
-                newEvent.lat = float.Parse(venue.lat, CultureInfo.InvariantCulture);
-                newEvent.lon = float.Parse(venue.lon, CultureInfo.InvariantCulture);
+                newVenue.lat = float.Parse(venue.lat, CultureInfo.InvariantCulture);
+                newVenue.lon = float.Parse(venue.lon, CultureInfo.InvariantCulture);
 
 
-                venues.Add(newEvent);
+                venues.Add(newVenue);
             }
         }else {
             if(AppLogic.instance.FileExists("venues")) {
@@ -228,17 +228,17 @@ public class DataBase : MonoBehaviour {
 
                 venues.Clear();
                 foreach(var venue in venueJson.Venue) {
-                    var newEvent = new VendorData();
+                    var newVenue = new VendorData();
 
-                    newEvent.venue = venue.name;
-                    newEvent.location = venue.location;
-                    newEvent.bio = venue.bio;
+                    newVenue.venue = venue.name;
+                    newVenue.location = venue.location;
+                    newVenue.bio = venue.bio;
 
-                    newEvent.lat = float.Parse(venue.lat, CultureInfo.InvariantCulture);
-                    newEvent.lon = float.Parse(venue.lon, CultureInfo.InvariantCulture);
+                    newVenue.lat = float.Parse(venue.lat, CultureInfo.InvariantCulture);
+                    newVenue.lon = float.Parse(venue.lon, CultureInfo.InvariantCulture);
 
 
-                    venues.Add(newEvent);
+                    venues.Add(newVenue);
                 }
             }
         }
@@ -261,16 +261,16 @@ public class DataBase : MonoBehaviour {
             AppLogic.instance.Save(www.text.Trim(), "brew");
 
             foreach(var brew in json.Brewery) {
-                var newEvent = new BreweryData();
+                var newBrewery = new BreweryData();
 
-                newEvent.name = brew.name;
-                newEvent.location = brew.location;
-                newEvent.info = brew.bio;
+                newBrewery.name = brew.name;
+                newBrewery.location = brew.location;
+                newBrewery.info = brew.bio;
 
-                newEvent.latF = float.Parse(brew.lat, CultureInfo.InvariantCulture);
-                newEvent.lonF = float.Parse(brew.lon, CultureInfo.InvariantCulture);
+                newBrewery.latF = float.Parse(brew.lat, CultureInfo.InvariantCulture);
+                newBrewery.lonF = float.Parse(brew.lon, CultureInfo.InvariantCulture);
 
-                breweries.Insert(0,newEvent);
+                breweries.Insert(0,newBrewery);
             }
         }
         else {
@@ -278,16 +278,16 @@ public class DataBase : MonoBehaviour {
                 var json = JsonUtility.FromJson<JsonModels.BreweryJson>(AppLogic.instance.Load("brew"));
 
                 foreach(var brew in json.Brewery) {
-                    var newEvent = new BreweryData();
+                    var newBrewery = new BreweryData();
 
-                    newEvent.name = brew.name;
-                    newEvent.location = brew.location;
-                    newEvent.info = brew.bio;
+                    newBrewery.name = brew.name;
+                    newBrewery.location = brew.location;
+                    newBrewery.info = brew.bio;
 
-                    newEvent.latF = float.Parse(brew.lat, CultureInfo.InvariantCulture);
-                    newEvent.lonF = float.Parse(brew.lon, CultureInfo.InvariantCulture);
+                    newBrewery.latF = float.Parse(brew.lat, CultureInfo.InvariantCulture);
+                    newBrewery.lonF = float.Parse(brew.lon, CultureInfo.InvariantCulture);
 
-                    breweries.Insert(0, newEvent);
+                    breweries.Insert(0, newBrewery);
                 }
             }
         }
