@@ -441,8 +441,7 @@ public class Data : MonoBehaviour
 		// running it twice restores them.
 		for ( int i = 82; i < database.venues.Count; i++ ) {
 			float old = database.venues [ i ].lat;
-			float New = database.venues [ i ].lon;
-			database.venues [ i ].lat = New;
+			database.venues [ i ].lat = database.venues [ i ].lon;
 			database.venues [ i ].lon = old;
 		}
 	}

@@ -361,7 +361,7 @@ public class DataBase : MonoBehaviour {
         float incX = 1f / targetWidth;
         float incY = 1f / targetHeight;
         for(int px = 0; px < rpixels.Length; px++) {
-            rpixels[px] = source.GetPixelBilinear(incX * ((float) px % targetWidth), incY * ((float) Mathf.Floor(px/targetWidth)));
+            rpixels[px] = source.GetPixelBilinear(incX * (px % targetWidth), incY * Mathf.Floor(px/targetWidth));
         }
 
         result.SetPixels(rpixels, 0);

@@ -79,8 +79,7 @@ public class EditProfile : MonoBehaviour {
     }
 
     private string ReplaceRegex(string x) {
-        x = Regex.Replace(x, "[^a-zA-Z0-9 ]", string.Empty);
-        return x;
+        return Regex.Replace(x, "[^a-zA-Z0-9 ]", string.Empty);
     }
 
     public string Md5Sum(string input) {
