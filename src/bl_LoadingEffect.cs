@@ -73,7 +73,3 @@ public class bl_LoadingEffect : MonoBehaviour
         Loading = false;
     }
 }
-
-internal class EmptyMarker
-{
-}
